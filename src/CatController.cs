@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class CatController : MonoBehaviour {
+	
+	private void GrantCatTheSweetReleaseOfDeath(){
+		Object.DestroyObject(this.gameObject);
+	}
+}
