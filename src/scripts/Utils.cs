@@ -34,7 +34,7 @@ namespace UIHelper{
 		public static long getLong(string s){
 		
 		
-			return System.Convert.ToInt64(PlayerPrefs.GetString(s));
+			return PlayerPrefs.GetString(s) == "" ? getCurrMillis() : System.Convert.ToInt64(PlayerPrefs.GetString(s));
 		}
 
 		public static void hideAd(AndroidJavaObject jo){
