@@ -277,6 +277,7 @@ public class DelegateMenu : MonoBehaviour {
 		GUIUtility.RotateAroundPivot(rotAngle,pivot2);
 		
 		if (GUI.Button(new Rect(buttonBottomPos.x +xOffsetNorm, buttonBottomPos.y, buttonWidth, buttonHeight), getCoinsTexture)){
+			DelegateMenu.menuFunction = minigameMenu;
 		}
 		
 		GUIUtility.RotateAroundPivot(-rotAngle,pivot2);
