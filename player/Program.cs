@@ -58,9 +58,9 @@ public static class Program {
 	public static string Screenshot () {
 		StringBuilder s = new StringBuilder();
 		s.AppendLine(string.Format(CultureInfo.InvariantCulture, "== {0}, {1:0.00}s", Application.loadedLevelName, Time.time));
-		foreach (string d in Engine.drawn) s.AppendLine("  " + d);
+		foreach (string d in Engine.drawn) s.AppendLine("  " + d.Replace("\n", " "));
 		foreach (GameObject o in Engine.objects) {
-			if (o.guiText && o.guiText.text != "") s.AppendLine("  " + o.name + ": " + o.guiText.text);
+			if (o.guiText && o.guiText.text != "") s.AppendLine("  " + o.name + ": " + o.guiText.text.Replace("\n", " "));
 			if (o.guiTexture && o.guiTexture.texture) s.AppendLine("  " + o.name + ": " + o.guiTexture.texture.name);
 			Renderer r = o.renderer;
 			if (r && r.enabled) {

@@ -46,7 +46,7 @@ public class ShopTests {
 	public void ADeadDogeIsOnlyOfferedANewOneThatRestoresTheStats () {
 		Play.Start();
 		PlayerPrefs.SetInt("money", 600);
-		PlayerPrefs.SetInt("dogeState", (int)ShopProgress.DogeState.DEAD);
+		PlayerPrefs.SetInt("firstTime", 1);
 		Shop("love");
 		Assert.Equal(new[] { "[0] back arrow", "[1] new doge" }, Engine.drawn.Where(d => d.StartsWith("[")));
 		Play.Press("new doge");
