@@ -108,12 +108,7 @@ namespace UnityEngine {
 		public bool enabled = true;
 		public Vector2 size = new Vector2(1, 1);
 		internal bool visible;
-		Material shared;
-
-		public Material material {
-			get { return shared ?? (shared = new Material()); }
-			set { shared = value; }
-		}
+		public Material material = new Material();
 
 		public Bounds bounds { get { return Bounds.Of(transform, size); } }
 	}
