@@ -36,7 +36,7 @@ public class DogeCareTests {
 	public void StatsFallForTheTimeAwayAndTheDogeShrinksWithThem () {
 		Play.Start();
 		Saved(100, 100, 100, 60);
-		PlayerPrefs.SetString("lastTimePlayed", "" + (Methods.getCurrMillis() - Constants.DAY_SECONDS * 1000L));
+		Methods.saveLong("lastTimePlayed", Methods.getCurrMillis() - Constants.DAY_SECONDS * 1000L);
 		Play.Press("My doge");
 		Assert.Equal(3, Engine.drawn.Count(d => d == "80%"));
 		Assert.True(Play.Shows("40%"));

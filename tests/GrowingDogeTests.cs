@@ -38,11 +38,17 @@ public class GrowingDogeTests {
 	}
 
 	[Fact]
-	public void TheSpawnPointIsJustPastTheRightEdge () {
+	public void TheSpawnPointIsJustPastTheRightEdgeAndABottomOneSitsOnTheBottomEdge () {
 		Play.Start("GrowingDogeMinigame");
 		Vector3 spawn = GameObject.Find("SpawnPoint").transform.position;
 		Assert.Equal(5f * 800 / 480 + 1, spawn.x, 3);
 		Assert.Equal(0, spawn.y);
+		ScreenRelativePosition bottom = new GameObject("bottom").AddComponent<ScreenRelativePosition>();
+		bottom.screenEdge = ScreenRelativePosition.ScreenEdge.BOTTOM;
+		bottom.xOffset = 2;
+		bottom.yOffset = 1;
+		Play.Do("wait 1");
+		Assert.Equal(new Vector3(2, -4, 0), bottom.transform.position);
 	}
 
 	[Fact]

@@ -23,7 +23,7 @@ namespace UIHelper{
 		
 		public static void saveLong(string s, long val){
 			
-			long currMillis = getCurrMillis();
+			long currMillis = val;
 			
 			Debug.Log("saved long: "+currMillis);
 			

@@ -31,6 +31,8 @@ public class ScreenRelativePosition : MonoBehaviour {
 				position.y = yOffset;
 				break;
 			case ScreenEdge.BOTTOM:
+				position.y = -cam.orthographicSize + yOffset;
+				position.x = xOffset;
 				break;
 			
 		}
