@@ -23,11 +23,9 @@ namespace UIHelper{
 		
 		public static void saveLong(string s, long val){
 			
-			long currMillis = val;
+			Debug.Log("saved long: "+val);
 			
-			Debug.Log("saved long: "+currMillis);
-			
-			PlayerPrefs.SetString(s, ""+currMillis);
+			PlayerPrefs.SetString(s, ""+val);
 			
 		}
 		
