@@ -186,22 +186,22 @@ public class ShopProgress : MonoBehaviour {
 		section = PlayerPrefs.GetInt("shopSection", section);
 
 		switch(section){
-		case 0:
+		case (int)Section.SOCIAL:
 			textures = socialTextures;
 			prices = socialPrices;
 			subtitle = "social";
 			break;
-		case 1:
+		case (int)Section.LOVE:
 			textures = loveTextures;
 			prices = lovePrices;
 			subtitle = "love";
 			break;
-		case 2:
+		case (int)Section.ENERGY:
 			textures = energyTextures;
 			prices = energyPrices;
 			subtitle = "energy";
 			break;
-		case 3:
+		case (int)Section.FUN:
 			textures = funTextures;
 			prices = funPrices;
 			subtitle = "fun";
@@ -289,16 +289,16 @@ public class ShopProgress : MonoBehaviour {
 
 		switch(section){
 
-		case 0:
+		case (int)Section.SOCIAL:
 			stat = "social";
 			break;
-		case 1:
+		case (int)Section.LOVE:
 			stat =  "love";
 			break;
-		case 2:
+		case (int)Section.ENERGY:
 			stat = "energy";
 			break;
-		case 3:
+		case (int)Section.FUN:
 			stat =  "fun";
 			break;
 		default:
@@ -336,8 +336,8 @@ public class ShopProgress : MonoBehaviour {
 		}
 
 
-		if(PlayerPrefs.GetFloat(stat)+inc > 100){
-			PlayerPrefs.SetFloat(stat, 100);
+		if(PlayerPrefs.GetFloat(stat)+inc > maxValue){
+			PlayerPrefs.SetFloat(stat, maxValue);
 		}else{
 
 			PlayerPrefs.SetFloat(stat, PlayerPrefs.GetFloat(stat)+inc);

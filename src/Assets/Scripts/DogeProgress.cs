@@ -156,10 +156,10 @@ public class DogeProgress : MonoBehaviour {
                 );
 
         if (PlayerPrefs.GetInt("firstTime") == 0) {
-            PlayerPrefs.SetFloat("social", 100f);
-            PlayerPrefs.SetFloat("love", 100f);
-            PlayerPrefs.SetFloat("energy", 100f);
-            PlayerPrefs.SetFloat("fun", 100f);
+            PlayerPrefs.SetFloat("social", maxValue);
+            PlayerPrefs.SetFloat("love", maxValue);
+            PlayerPrefs.SetFloat("energy", maxValue);
+            PlayerPrefs.SetFloat("fun", maxValue);
             PlayerPrefs.SetInt("firstTime", 1);
         }
 
@@ -528,7 +528,7 @@ public class DogeProgress : MonoBehaviour {
 
         if (scaleMultiplier <= 0)
         {
-            PlayerPrefs.SetInt("dogeState", 5);
+            PlayerPrefs.SetInt("dogeState", (int)DogeState.DEAD);
             dogeGraveObject.renderer.enabled = true;
             dogeGraveObject.guiTexture.texture = graveTexture;
             dogeStateObject.renderer.enabled = true;

@@ -90,7 +90,7 @@ public class GrowingDogeGameController : MonoBehaviour {
 				                 gameOverDialogTexture ))
 				{
 					UIHelper.Methods.hideAd(jo);
-					PlayerPrefs.SetInt("menuFunction",1);
+					PlayerPrefs.SetInt("menuFunction",(int) DelegateMenu.MenuFunction.minigameMenu);
 					Application.LoadLevel("MainMenu");
 					PlayerPrefs.SetInt("money",PlayerPrefs.GetInt("money") + score);
 				}
@@ -108,7 +108,7 @@ public class GrowingDogeGameController : MonoBehaviour {
 				{
 					UIHelper.Methods.hideAd(jo);
 					PlayerPrefs.SetInt("money",PlayerPrefs.GetInt("money") + score);
-					PlayerPrefs.SetInt("menuFunction",1);
+					PlayerPrefs.SetInt("menuFunction",(int) DelegateMenu.MenuFunction.minigameMenu);
 					Application.LoadLevel("MainMenu");					
 				}
 				GUI.Label(new Rect(0,-screenHeight*0.1f,screenWidth,screenHeight),
