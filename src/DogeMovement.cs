@@ -41,8 +41,7 @@ public class DogeMovement : MonoBehaviour {
 		halfWidth = mainCamera.orthographicSize * mainCamera.aspect;
 		halfHeight = mainCamera.orthographicSize;
 		moveDirection = Vector3.right;
-		Vector3 tempStart = new Vector3(-0.5f,0,0);
-		doge.transform.position = tempStart;
+		doge.transform.position = new Vector3(-0.5f,0,0);
 
 		bg = GameObject.Find("background");
 		gc = bg.GetComponent("GrowingDogeGameController") as GrowingDogeGameController;

@@ -757,7 +757,7 @@ public class ShopProgress : MonoBehaviour {
 			}
 
 		
-			Rect r = GUI.Window(0, new Rect(screenWidth*0.25f, screenHeight*0.25f, screenWidth*0.5f, screenHeight*0.5f), dialog, "");
+			GUI.Window(0, new Rect(screenWidth*0.25f, screenHeight*0.25f, screenWidth*0.5f, screenHeight*0.5f), dialog, "");
 
 
 		}

@@ -38,8 +38,6 @@ public class SpikeController : MonoBehaviour {
 		return;
 
 
-		float quarter = Camera.main.orthographicSize * 0.25f;
-		
 		float y;
 		
 		if(transform.position.y > 0){

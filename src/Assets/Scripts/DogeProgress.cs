@@ -168,7 +168,7 @@ public class DogeProgress : MonoBehaviour {
 
     private void updateStats(long millisDiff)
     {
-        float subtracted = (float) (((float) (millisDiff) / 1000) * diff);
+        float subtracted = ((float) millisDiff / 1000) * diff;
 
         Debug.Log("all vars decremented after " + subtracted / diff + " seconds by " + subtracted + " to " + PlayerPrefs.GetFloat("love"));
 

@@ -115,9 +115,8 @@ public class GameController : MonoBehaviour {
 		
 		g.transform.localScale += grow;
 		
-		Vector3 foodScale = g.transform.localScale;
-		Debug.Log((foodScale.x-0.16f)*100f);
-		score += Mathf.CeilToInt(((g.transform.localScale.x-0.16f)*100f));
+		Debug.Log((g.transform.localScale.x-0.16f)*100f);
+		score += Mathf.CeilToInt((g.transform.localScale.x-0.16f)*100f);
 	}
 	
 	public void increaseScore ( int addition ){
